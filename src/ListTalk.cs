@@ -10,9 +10,8 @@ public class ListTalk : ScriptableObject
     [SerializeField] private string[] ansver;
 
     /// <summary>
-    /// Range's upper bound is exclusive and it starts at 1, so element 0 is never returned; the
-    /// array needs at least two entries.
+    /// Range's upper bound is exclusive, so any line of the list can be returned.
     /// </summary>
-    public string Ansver  => ansver[Random.Range(1, ansver.Length)];
+    public string Ansver  => ansver[Random.Range(0, ansver.Length)];
 
 }

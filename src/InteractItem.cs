@@ -1,0 +1,7 @@
+/// <summary>
+/// Объект, который игрок использует клавишей E
+/// </summary>
+public interface InteractItem
+{
+    void UseObject();
+}
