@@ -36,6 +36,11 @@ public class PlayerController : MonoBehaviour
         sprite = GetComponent<SpriteRenderer>();
     }
 
+    private void Update()
+    {
+        Move(new Vector2(Input.GetAxisRaw("Horizontal"), Input.GetAxisRaw("Vertical")));
+    }
+
     public void Move(Vector2 moveVector)
     {
         if (moveVector != Vector2.zero)

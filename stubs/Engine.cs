@@ -20,17 +20,20 @@ namespace UnityEngine
         static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static bool loading;
 
-        /// <summary>Adds a component and sets its serialized fields by name, as the inspector does.</summary>
-        public static T Add<T>(GameObject gameObject, params object[] fields) where T : Component, new()
+        /// <summary>Sets an object's serialized fields by name, as the inspector does.</summary>
+        public static T Set<T>(T target, params object[] fields) where T : Object
         {
-            var component = gameObject.AddComponent<T>();
             for (int i = 0; i < fields.Length; i += 2)
             {
-                typeof(T).GetField((string)fields[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    .SetValue(component, fields[i + 1]);
+                target.GetType().GetField((string)fields[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    .SetValue(target, fields[i + 1]);
             }
-            return component;
+            return target;
         }
+
+        /// <summary>Adds a component and sets its serialized fields by name.</summary>
+        public static T Add<T>(GameObject gameObject, params object[] fields) where T : Component, new() =>
+            Set(gameObject.AddComponent<T>(), fields);
 
         internal static void Load(int index)
         {
