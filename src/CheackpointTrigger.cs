@@ -29,11 +29,12 @@ public class CheackpointTrigger : MonoBehaviour, InteractItem
             GameObject playerObject = GameObject.FindGameObjectWithTag("Player");
 
 
-            // Player, pet and camera all take the target's full position, z included.
+            // Player and pet take the target's position; the camera takes its x and y and keeps its
+            // own z.
             playerObject.transform.position = teleportTo.transform.position;
             pet.transform.position = teleportTo.transform.position;
             
-            camera.transform.position = teleportTo.transform.position;
+            camera.transform.position = new Vector3(teleportTo.transform.position.x, teleportTo.transform.position.y, camera.transform.position.z);
 
             soundManager.PlaySongByIndex(0);
         

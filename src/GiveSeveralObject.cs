@@ -35,6 +35,7 @@ public class GiveSeveralObject : MonoBehaviour, InteractItem
         {
             TalkController.singltonTalk.ActiveDialog("А вот таким грибом ты испортишь суп, собирай заново");
             ResetMushroom();
+            currentCountObject = 5;
             InventoryController.singltonInventory.GiveKey(nonObject, "");
         }
         else

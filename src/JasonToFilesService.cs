@@ -54,8 +54,7 @@ public class JasonToFilesService : MonoBehaviour
         tpPoint = transformP;
 
 
-        // Raised with true both here and when the dialogue ends, so listeners get the same value
-        // on open and close.
+        // Raised with true here and with false when the dialogue ends.
         ActionStartDialogue?.Invoke(true);
 
         dialogImage.SetActive(true);
@@ -134,18 +133,19 @@ public class JasonToFilesService : MonoBehaviour
         primerText.text = node[currentNode].primer;
         if (dialogueEnded)
         {
-            ActionStartDialogue?.Invoke(true);
+            ActionStartDialogue?.Invoke(false);
             CloseDial();
             return;
         }
         
-        // Buttons 3 and 4 keep the visibility set in StartDialoge, so a later node with fewer
-        // answers may show stale text.
+        // Buttons 3 and 4 are shown or hidden from the new node's answers, as in StartDialoge.
         if (node[currentNode].answers.Length != 1 & dialogueEnded == false)
         {
             soundManager.PlaySongByIndex(3);
             textAnswer1.text = node[currentNode].answers[0].text;
             textAnswer2.text = node[currentNode].answers[1].text;
+            button3.gameObject.SetActive(node[currentNode].answers.Length > 2);
+            button4.gameObject.SetActive(node[currentNode].answers.Length > 3);
             if (node[currentNode].answers.Length > 2)
             {
                 textAnswer3.text = node[currentNode].answers[2].text;

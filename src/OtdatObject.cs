@@ -25,8 +25,7 @@ public class OtdatObject : MonoBehaviour, InteractItem
         }
         else
         { 
-            // The message comes from a serialized string field, not from talkData.NoObject.
-            TalkController.singltonTalk.ActiveDialog(noObject);
+            TalkController.singltonTalk.ActiveDialog(talkData.NoObject);
         }
     }
 }

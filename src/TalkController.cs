@@ -63,8 +63,11 @@ public class TalkController : MonoBehaviour
         PlayerController.singltonPlayer.CanMovePlayer(false);
         dialog.SetActive(true);
         currentDialog = dialogTextOut;
-        // Resets the state to start typing, so a new dialog begins even if one was still on
-        // screen.
+        // Stops the typewriter and resets the state to start typing from an empty text, so a new
+        // dialog begins even if one was still on screen.
+        StopAllCoroutines();
+        isBisy = true;
+        textDialog.text = "";
         status = 1;
         DialogStatus();
     }

@@ -15,7 +15,7 @@ public class ThrowAwayItim : MonoBehaviour, InteractItem
         {
             TalkController.singltonTalk.ActiveDialog("Выкинуть предмет?");
             // The first use only asks for confirmation; the next use while holding an item empties
-            // the slot.
+            // the slot, and the next item is asked about again.
             if (!canDel)
             {
                 canDel = true;
@@ -23,6 +23,7 @@ public class ThrowAwayItim : MonoBehaviour, InteractItem
             else
             {
                 InventoryController.singltonInventory.GiveKey(nonObject, "");
+                canDel = false;
             }
         }
         else
