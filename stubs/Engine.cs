@@ -46,6 +46,7 @@ namespace UnityEngine
             objects.Where(o => o.activeSelf).ToList().ForEach(Wake);
         }
 
+        /// <summary>Awake, once, for the components of an object that is active in a loaded scene.</summary>
         internal static void Wake(GameObject gameObject)
         {
             foreach (var component in gameObject.components.Where(c => !c.awoken && !loading).ToList())
