@@ -49,7 +49,11 @@ namespace UnityEngine
         /// <summary>Awake, once, for the components of an object that is active in a loaded scene.</summary>
         internal static void Wake(GameObject gameObject)
         {
-            foreach (var component in gameObject.components.Where(c => !c.awoken && !loading).ToList())
+            if (loading)
+            {
+                return;
+            }
+            foreach (var component in gameObject.components.Where(c => !c.awoken).ToList())
             {
                 component.awoken = true;
                 Send(component, "Awake");
@@ -62,7 +66,7 @@ namespace UnityEngine
             Input.down = keys.Except(Input.held).ToHashSet();
             Input.held = keys.ToHashSet();
             Time.realtime += Step;
-            var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
+            var live = Live().ToList();
             foreach (var component in live.Where(c => !c.started))
             {
                 component.started = true;
@@ -99,8 +103,10 @@ namespace UnityEngine
             }
         }
 
-        internal static IEnumerable<CircleCollider2D> Colliders() =>
-            objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<CircleCollider2D>();
+        /// <summary>The components of the active objects, in scene order.</summary>
+        internal static IEnumerable<Component> Live() => objects.Where(o => o.activeSelf).SelectMany(o => o.components);
+
+        internal static IEnumerable<CircleCollider2D> Colliders() => Live().OfType<CircleCollider2D>();
 
         static void Send(Component component, string message, params object[] args) =>
             component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)

@@ -29,7 +29,7 @@ namespace UnityEngine
         }
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            Engine.Live().OfType<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
