@@ -18,6 +18,10 @@ public class GiveSeveralObject : MonoBehaviour, InteractItem
     /// ResetMushroom.
     /// </summary>
     private int currentCountObject = 5;
+    /// <summary>
+    /// Set when the key is given, so the reward is handed out only once.
+    /// </summary>
+    private bool isDone;
 
 
     public void UseObject()
@@ -44,9 +48,10 @@ public class GiveSeveralObject : MonoBehaviour, InteractItem
             TalkController.singltonTalk.ActiveDialog(textDialog);
         }
         // Checked after every branch, so the reward is given in the same call that delivers the
-        // last mushroom.
-        if (currentCountObject == 0)
+        // last mushroom, and only once.
+        if (currentCountObject == 0 && !isDone)
         {
+            isDone = true;
             soundManager.PlaySongByIndex(2);
             TalkController.singltonTalk.ActiveDialog("Молодец, ты справился с заданием, держи ключ. Новый питомец, феечка, разблокирован");
             InventoryController.singltonInventory.GiveKey(key, nameKey);

@@ -131,7 +131,9 @@ public class TalkController : MonoBehaviour
     private void UnActiveDialog()
     {
 
-        // Restores the typing flag so the next dialog animates again.
+        // Stops a typewriter still waiting, and restores the typing flag so the next dialog
+        // animates again.
+        StopAllCoroutines();
         isBisy = true;
 
         currentDialog = "";

@@ -140,6 +140,11 @@ public class GameTests
         Assert.Contains("dialog: Молодец, ты справился с заданием, держи ключ. Новый питомец, феечка, разблокирован", screen);
         Assert.Contains("inventory: key2, sprite key2", screen);
         Assert.Contains("pets out: Pet2", screen);
+        Play("e");
+        Use(12);
+        Use(12);
+        Use(4);
+        Assert.Contains("inventory: apple, sprite apple", Use(24));
     }
 
     [Fact]
