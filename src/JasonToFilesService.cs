@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using UnityEngine;
 using System;
-using Random = UnityEngine.Random;
 /// <summary>
 /// Read json file
 /// </summary>
@@ -47,10 +46,9 @@ public class JasonToFilesService : MonoBehaviour
     /// <param name="transformP">Тп игрока при закрытии диалога</param>
     public void StartDialoge(TextAsset ta, Transform transformP)
     {
-        // Stored only so CloseDial can move this object to the given transform when the dialogue
+        // Stored only so CloseDial can move the player to the given transform when the dialogue
         // ends.
-        GameObject playerPos = GameObject.FindGameObjectWithTag("Player");
-        playerTran = playerPos;
+        playerTran = GameObject.FindGameObjectWithTag("Player");
         tpPoint = transformP;
 
 

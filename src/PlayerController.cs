@@ -72,7 +72,7 @@ public class PlayerController : MonoBehaviour
 
         // The pet idle flag also follows raw input, so it changes even when canMove blocks
         // movement.
-        idelPet = moveVector == Vector2.zero ? true : false;
+        idelPet = moveVector == Vector2.zero;
 
     }
 
@@ -91,7 +91,7 @@ public class PlayerController : MonoBehaviour
     public Vector2 TransformPlayer()
     {
 
-        return (Vector2)transform.position;
+        return transform.position;
 
     }
 
