@@ -11,8 +11,6 @@ public class ActiveTriggerDialog : MonoBehaviour
     {
         if (collision.gameObject.layer == LayerMask.NameToLayer("Player"))
         {
-            // Leaving the trigger stops the typewriter, then advances the dialogue state once so
-            // it can close.
             TalkController.singltonTalk.ActiveDialog(textDialog);
         }
     }
@@ -20,6 +18,8 @@ public class ActiveTriggerDialog : MonoBehaviour
     {
         if (collision.gameObject.layer == LayerMask.NameToLayer("Player"))
         {
+            // Leaving the trigger stops the typewriter, then advances the dialogue state once so
+            // it can close.
             TalkController.singltonTalk.OffDialog();
             TalkController.singltonTalk.DialogStatus();
         }

@@ -9,9 +9,6 @@ public class TalkData : ScriptableObject
     /// хранит диалоги для объекта отдатобъект 
     /// </summary>
     [SerializeField] private string preformObject;
-    /// <summary>
-    /// The notes above this field describe only preformObject.
-    /// </summary>
     [SerializeField] private string noObject;
     public string PreformObject => preformObject;
 

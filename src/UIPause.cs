@@ -33,8 +33,6 @@ public class UIPause : MonoBehaviour
         {
             PlayerController.singltonPlayer.CanMovePlayer(true);
             canvasPause.SetActive(false);
-            // Restart reloads scene 0 without resetting timeScale, so a restart while paused keeps
-            // time at 0.
             Time.timeScale = 1;
         }
     }
@@ -49,6 +47,8 @@ public class UIPause : MonoBehaviour
 
     public void Restart()
     {
+        // Restart reloads scene 0 without resetting timeScale, so a restart while paused keeps
+        // time at 0.
         SceneManager.LoadScene(0);
     }
 
