@@ -83,7 +83,7 @@ public class PlayerController : MonoBehaviour
     public void PlayerRotation(float direction)
     {
 
-        sprite.flipX = direction > 0 ? false : true;
+        sprite.flipX = direction <= 0;
         rotPet = direction;
 
     }
