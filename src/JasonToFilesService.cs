@@ -31,7 +31,7 @@ public class JasonToFilesService : MonoBehaviour
     private DataStorage dialogue;
 
     private Transform tpPoint;
-    private GameObject playerTran;
+    private GameObject playerObject;
     private PlayerController playerController;
     /// <summary>
     /// Singleton класса
@@ -48,7 +48,7 @@ public class JasonToFilesService : MonoBehaviour
     {
         // Stored only so CloseDial can move the player to the given transform when the dialogue
         // ends.
-        playerTran = GameObject.FindGameObjectWithTag("Player");
+        playerObject = GameObject.FindGameObjectWithTag("Player");
         tpPoint = transformP;
 
 
@@ -159,9 +159,9 @@ public class JasonToFilesService : MonoBehaviour
     /// </summary>
     public void CloseDial()
     {
-        // Requires StartDialoge to have run first, since tpPoint and playerTran are set only
+        // Requires StartDialoge to have run first, since tpPoint and playerObject are set only
         // there.
-        playerTran.transform.position = tpPoint.transform.position;
+        playerObject.transform.position = tpPoint.transform.position;
         soundManager.PlaySongByIndex(4);
         dialogImage.SetActive(false);
         currentNode = 0;
